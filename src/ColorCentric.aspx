@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ColorCentric.aspx.cs" Inherits="Partner.ColorCentric" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Entourage.aspx.cs" Inherits="Partner.Entourage" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MarathonPress.aspx.cs" Inherits="Partner.MarathonPress" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PhotoCreate.aspx.cs" Inherits="Partner.PhotoCreate" %>

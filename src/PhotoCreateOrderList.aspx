@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PhotoCreateOrderList.aspx.cs" Inherits="Partner.PhotoCreateOrderList" %>

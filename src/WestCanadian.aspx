@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WestCanadian.aspx.cs" Inherits="Partner.WestCanadian" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="couture.aspx.cs" Inherits="Partner.couture" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="dpi.aspx.cs" Inherits="Partner.DpiOrderEventPage" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ed.aspx.cs" Inherits="Partner.EdOrderEventPage" %>

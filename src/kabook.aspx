@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="kabook.aspx.cs" Inherits="Partner.kabook" %>

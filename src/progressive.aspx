@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="progressive.aspx.cs" Inherits="Partner.progressive" %>

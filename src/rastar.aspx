@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="rastar.aspx.cs" Inherits="Partner.rastar" %>

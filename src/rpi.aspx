@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="rpi.aspx.cs" Inherits="Partner.RpiOrderEventPage" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="woyc.aspx.cs" Inherits="Partner.WoycOrderEventPage" %>

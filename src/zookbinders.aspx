@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="zookbinders.aspx.cs" Inherits="Partner.zookbinders" %>
