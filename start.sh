@@ -33,7 +33,11 @@ echo $! > run/fastcgi.pid
 nginx -p "$root/" -c stubs/nginx.conf
 
 for i in $(seq 60); do
-    curl -sf -o /dev/null http://127.0.0.1:8080/PhotoCreateOrderList.aspx && break
+    if curl -sf -o /dev/null http://127.0.0.1:8080/PhotoCreateOrderList.aspx; then
+        echo "The site is at http://127.0.0.1:8080/"
+        exit 0
+    fi
     sleep 1
 done
-echo "The site is at http://127.0.0.1:8080/"
+echo "The site did not answer; see run/fastcgi.log and run/nginx-error.log" >&2
+exit 1
