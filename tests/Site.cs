@@ -27,9 +27,9 @@ public static class Site
     }
 
     /// <summary>Inserts a Pending order of the partner and returns its partner order id.</summary>
-    public static string Seed(string partner, string? orderId = null)
+    public static string Seed(string partner)
     {
-        orderId ??= partner + "-" + Guid.NewGuid().ToString("N")[..10];
+        string orderId = partner + "-" + Guid.NewGuid().ToString("N")[..10];
         Execute("INSERT INTO Orders (Partner, PartnerOrderId) VALUES ($p, $id)", partner, orderId);
         return orderId;
     }
