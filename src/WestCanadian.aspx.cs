@@ -43,11 +43,14 @@ namespace Partner
                 xmlDoc.LoadXml(requestXmlString);
                 LandaLin.Core.PartnerAckProcessing.IOrderEvent orderEvent = null;
                 orderEvent = new LandaLin.Core.PartnerAckProcessing.OrderEventWestCanadian(xmlDoc, Application);
-                orderEvent.HandleEvent();
+
+                int resultCode = 0;
+                if (!orderEvent.HandleEvent())
+                    resultCode = 1;
 
                 Response.Clear();
                 Response.ContentType = "text/xml";
-                Response.Write("<message_response><code>0</code><message>Success</message></message_response>");
+                Response.Write("<message_response><code>" + resultCode.ToString() + "</code><message>Success</message></message_response>");
             }
             catch (Exception ex)
             {
@@ -61,7 +64,7 @@ namespace Partner
 
                 Response.Clear();
                 Response.ContentType = "text/xml";
-                Response.Write("<message_response><code>1</code><message>" + ex.Message + "</message></message_response>");
+                Response.Write("<message_response><code>1</code><message>Error Processing Message</message></message_response>");
             }
         }
     }

@@ -48,16 +48,24 @@ namespace Partner
                 XDocument eventXmlDoc = XDocument.Parse(requestXmlString);
                 XmlDocument xmlTranslateDoc = GetRPITranslatedXml(eventXmlDoc);
 
+                int resultCode = 0;
                 if (xmlTranslateDoc != null)
                 {
                     LandaLin.Core.PartnerAckProcessing.IOrderEvent orderEvent = null;
                     orderEvent = new LandaLin.Core.PartnerAckProcessing.OrderEventRPI(xmlTranslateDoc, Application);
-                    orderEvent.HandleEvent();
+                    if (!orderEvent.HandleEvent())
+                        resultCode = 1;
+                }
+                else if (Response.StatusCode == 400)
+                {
+                    return;
                 }
 
                 Response.Clear();
                 Response.ContentType = "text/xml";
-                Response.Write("<message_response><code>0</code><message>Success</message></message_response>");
+                if (resultCode != 0)
+                    Response.StatusCode = 400;
+                Response.Write("<message_response><code>" + resultCode.ToString() + "</code><message>Success</message></message_response>");
             }
             catch (Exception ex)
             {
@@ -72,7 +80,7 @@ namespace Partner
                 Response.Clear();
                 Response.StatusCode = 503;
                 Response.ContentType = "text/xml";
-                Response.Write("<message_response><code>1</code><message>" + ex.Message + "</message></message_response>");
+                Response.Write("<message_response><code>1</code><message>Error Processing Message</message></message_response>");
             }
         }
 
@@ -103,12 +111,12 @@ namespace Partner
                 {
                     case ("accepted"):
                         resultXmlString += string.Format("<order_status_message><partner_order_id>{0}</partner_order_id><order_status>Received</order_status></order_status_message>",
-                            eleOrderID.Value);
+                            System.Security.SecurityElement.Escape(eleOrderID.Value));
                         break;
 
                     case ("rejected"):
                         resultXmlString += string.Format("<order_status_message><partner_order_id>{0}</partner_order_id><order_status>Voided</order_status></order_status_message>",
-                            eleOrderID.Value);
+                            System.Security.SecurityElement.Escape(eleOrderID.Value));
                         break;
 
                     default:
@@ -123,10 +131,10 @@ namespace Partner
                 XElement eleTrackingNum = eleShipment.Element(ns + "TrackingNum");
 
                 resultXmlString += string.Format("<order_status_message><partner_order_id>{0}</partner_order_id><order_status>Shipped</order_status><status_datetime>{1}</status_datetime><ship_method>{2}</ship_method><tracking_number>{3}</tracking_number></order_status_message>",
-                            eleOrderID.Value,
-                            eleShipDate.Value,
-                            eleShipMethod.Value,
-                            eleTrackingNum.Value);
+                            System.Security.SecurityElement.Escape(eleOrderID.Value),
+                            System.Security.SecurityElement.Escape(eleShipDate.Value),
+                            System.Security.SecurityElement.Escape(eleShipMethod.Value),
+                            System.Security.SecurityElement.Escape(eleTrackingNum.Value));
             }
 
             if (resultXmlString != string.Empty)

@@ -62,12 +62,12 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task MalformedXml_AnswersTheParsersMessageOrAnError()
+    public async Task MalformedXml_AnswersAnErrorWithoutTheParsersMessage()
     {
         var (_, colorCentric) = await PostForm("ColorCentric", "<order_status_message><partner_order_id>");
         var (_, woyc) = await PostForm("woyc", "<order_status_message><partner_order_id>");
 
-        Assert.Matches("<code>1</code><message>[^<]*Line 1[^<]*</message>", colorCentric);
+        Assert.Contains("<code>1</code><message>Error Processing Message</message>", colorCentric);
         Assert.Contains("<code>-1</code><message>Error Processing Message</message>", woyc);
     }
 
@@ -78,9 +78,14 @@ public class SiteTests
 
         var (_, woyc) = await PostForm("woyc", Message(entourageOrder, "Received"));
         var (_, entourage) = await PostForm("Entourage", Message(woycOrder, "Received"));
+        var (_, couture) = await PostForm("couture", Message(woycOrder, "Received"));
+        var (rpiStatus, rpi) = await PostBody("rpi", $"<Notification><OrderID>{woycOrder}</OrderID><Status>accepted</Status></Notification>");
 
         Assert.Contains("<code>-1</code><message>Success</message>", woyc);
         Assert.Contains("<code>500</code><message>Success</message>", entourage);
+        Assert.Contains("<code>1</code>", couture);
+        Assert.Equal(HttpStatusCode.BadRequest, rpiStatus);
+        Assert.Contains("<code>1</code>", rpi);
         Assert.Equal("Pending", Order(entourageOrder)[0]);
         Assert.Equal("Pending", Order(woycOrder)[0]);
     }
@@ -114,14 +119,15 @@ public class SiteTests
         string rejected = Seed("RPI"), shipped = Seed("RPI"), unknown = Seed("RPI");
 
         await PostBody("rpi", $"<Notification><OrderID>{rejected}</OrderID><Status>Rejected</Status></Notification>");
-        await PostBody("rpi", $"<Shipment><OrderID>{shipped}</OrderID><ShipDate>2026-12-01</ShipDate><ShipMethod>UPS Ground</ShipMethod><TrackingNum>1Z999</TrackingNum></Shipment>");
+        await PostBody("rpi", $"<Shipment><OrderID>{shipped}</OrderID><ShipDate>2026-12-01</ShipDate><ShipMethod>UPS Ground &amp; Air</ShipMethod><TrackingNum>1Z999</TrackingNum></Shipment>");
         await PostBody("rpi", $"<Notification><OrderID>{unknown}</OrderID><Status>pending</Status></Notification>");
-        var (neither, _) = await PostBody("rpi", $"<Order><OrderID>{unknown}</OrderID></Order>");
+        var (neither, neitherBody) = await PostBody("rpi", $"<Order><OrderID>{unknown}</OrderID></Order>");
 
         Assert.Equal("Voided", Order(rejected)[0]);
-        Assert.Equal(new[] { "Shipped", "2026-12-01 00:00:00", "UPS Ground", "1Z999" }, Order(shipped));
+        Assert.Equal(new[] { "Shipped", "2026-12-01 00:00:00", "UPS Ground & Air", "1Z999" }, Order(shipped));
         Assert.Equal(new[] { "Pending", "", "", "" }, Order(unknown));
         Assert.Equal(HttpStatusCode.BadRequest, neither);
+        Assert.Contains("<code>1</code><message>Missing Notification/Shipment Element</message>", neitherBody);
     }
 
     [Fact]
