@@ -14,6 +14,9 @@ public static class Site
     public static string Message(string orderId, string status) =>
         $"<order_status_message><partner_order_id>{orderId}</partner_order_id><order_status>{status}</order_status></order_status_message>";
 
+    public static string RpiNotification(string orderId, string status) =>
+        $"<Notification><OrderID>{orderId}</OrderID><Status>{status}</Status></Notification>";
+
     public static Task<(HttpStatusCode, string)> PostForm(string page, string xml) =>
         Send(page, new FormUrlEncodedContent(new Dictionary<string, string> { ["xmlString"] = xml }));
 

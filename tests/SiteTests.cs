@@ -26,7 +26,7 @@ public class SiteTests
         string orderId = Seed(partner);
 
         var (status, body) = page == "rpi"
-            ? await PostBody(page, $"<Notification><OrderID>{orderId}</OrderID><Status>accepted</Status></Notification>")
+            ? await PostBody(page, RpiNotification(orderId, "accepted"))
             : await PostForm(page, Message(orderId, "Received"));
 
         Assert.Equal(HttpStatusCode.OK, status);
@@ -79,7 +79,7 @@ public class SiteTests
         var (_, woyc) = await PostForm("woyc", Message(entourageOrder, "Received"));
         var (_, entourage) = await PostForm("Entourage", Message(woycOrder, "Received"));
         var (_, couture) = await PostForm("couture", Message(woycOrder, "Received"));
-        var (rpiStatus, rpi) = await PostBody("rpi", $"<Notification><OrderID>{woycOrder}</OrderID><Status>accepted</Status></Notification>");
+        var (rpiStatus, rpi) = await PostBody("rpi", RpiNotification(woycOrder, "accepted"));
 
         Assert.Contains("<code>-1</code><message>Success</message>", woyc);
         Assert.Contains("<code>500</code><message>Success</message>", entourage);
@@ -118,9 +118,9 @@ public class SiteTests
     {
         string rejected = Seed("RPI"), shipped = Seed("RPI"), unknown = Seed("RPI");
 
-        await PostBody("rpi", $"<Notification><OrderID>{rejected}</OrderID><Status>Rejected</Status></Notification>");
+        await PostBody("rpi", RpiNotification(rejected, "Rejected"));
         await PostBody("rpi", $"<Shipment><OrderID>{shipped}</OrderID><ShipDate>2026-12-01</ShipDate><ShipMethod>UPS Ground &amp; Air</ShipMethod><TrackingNum>1Z999</TrackingNum></Shipment>");
-        await PostBody("rpi", $"<Notification><OrderID>{unknown}</OrderID><Status>pending</Status></Notification>");
+        await PostBody("rpi", RpiNotification(unknown, "pending"));
         var (neither, neitherBody) = await PostBody("rpi", $"<Order><OrderID>{unknown}</OrderID></Order>");
 
         Assert.Equal("Voided", Order(rejected)[0]);
