@@ -104,10 +104,10 @@ namespace Partner
             string resultXmlString = string.Empty;
             if (eleNotification != null)
             {
-                XElement elePoststatus = eleNotification.Element(ns + "Status");
+                XElement eleStatus = eleNotification.Element(ns + "Status");
                 XElement eleOrderID = eleNotification.Element(ns + "OrderID");
 
-                switch (elePoststatus.Value.ToLower())
+                switch (eleStatus.Value.ToLower())
                 {
                     case ("accepted"):
                         resultXmlString += string.Format("<order_status_message><partner_order_id>{0}</partner_order_id><order_status>Received</order_status></order_status_message>",
